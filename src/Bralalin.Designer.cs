@@ -135,6 +135,7 @@ namespace Bralalin
             this.listView1.Location = new System.Drawing.Point(547, 12);
             this.listView1.MultiSelect = false;
             this.listView1.Name = "listView1";
+            this.listView1.SelectedIndexChanged += new System.EventHandler(this.listView1_SelectedIndexChanged);
             this.listView1.Size = new System.Drawing.Size(131, 97);
             this.listView1.TabIndex = 5;
             this.listView1.UseCompatibleStateImageBehavior = false;

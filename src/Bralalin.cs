@@ -337,7 +337,7 @@ namespace Bralalin
             DBFactory dbF = new DBFactory();
             // Only the categories not already listed by name are sent. An empty list is passed
             // when the dialog returned nothing new.
-            int anyReturn = dbF.updateC2p((int)this.cbProvas.SelectedValue, lMark);
+            bool anyReturn = dbF.updateC2p((int)this.cbProvas.SelectedValue, lMark);
             this.refreshC2P((int)cbProvas.SelectedValue);
         }
 
@@ -451,7 +451,7 @@ namespace Bralalin
             }
 
             DBFactory dbF = new DBFactory();
-            int anyReturn = dbF.updateE2c((int)this.cbProvas.SelectedValue,int.Parse(((Item)cbCategorias.SelectedItem).Value.ToString()), lMark);
+            bool anyReturn = dbF.updateE2c((int)this.cbProvas.SelectedValue,int.Parse(((Item)cbCategorias.SelectedItem).Value.ToString()), lMark);
             this.refreshE2C((int)this.cbProvas.SelectedValue, int.Parse(((Item)cbCategorias.SelectedItem).Value.ToString()));
         }
 
@@ -579,7 +579,7 @@ namespace Bralalin
             DBFactory dbF = new DBFactory();
             // Only the checkpoints that passed the duplicate check are sent. If all were
             // duplicates, the list is empty.
-            int anyReturn = dbF.updateM2e((int)this.cbProvas.SelectedValue, int.Parse(((Item)cbCategorias.SelectedItem).Value.ToString()), int.Parse(((Item)cbEtapas.SelectedItem).Value.ToString()), lMark);
+            bool anyReturn = dbF.updateM2e((int)this.cbProvas.SelectedValue, int.Parse(((Item)cbCategorias.SelectedItem).Value.ToString()), int.Parse(((Item)cbEtapas.SelectedItem).Value.ToString()), lMark);
             // Reloads the field lists synchronously on the UI thread. refreshMarcosGUI then loads
             // them again through a worker.
             this.refreshMarco((int)this.cbProvas.SelectedValue, int.Parse(((Item)cbCategorias.SelectedItem).Value.ToString()), int.Parse(((Item)cbEtapas.SelectedItem).Value.ToString()));
@@ -689,7 +689,7 @@ namespace Bralalin
 
             DBFactory dbF = new DBFactory();
             // Only the vehicles that passed the name check are sent.
-            int anyReturn = dbF.updateParticipante((int)this.cbProvas.SelectedValue, int.Parse(((Item)cbCategorias.SelectedItem).Value.ToString()), lPart);
+            bool anyReturn = dbF.updateParticipante((int)this.cbProvas.SelectedValue, int.Parse(((Item)cbCategorias.SelectedItem).Value.ToString()), lPart);
             this.refreshParticipante((int)this.cbProvas.SelectedValue, int.Parse(((Item)cbCategorias.SelectedItem).Value.ToString()));
             this.refreshVeiculosGUI();
 
