@@ -1,0 +1,149 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Bralalin.Db;
+using Bralalin.Forms;
+using Xunit;
+using static BralalinTests.Ui;
+
+namespace BralalinTests
+{
+    /// <summary>
+    /// The rules that the jobs rest on: sort steps, the flips, the competitor lookup, and what
+    /// the screens refuse or ask.
+    /// </summary>
+    public class RuleTests : UiTest
+    {
+        [Fact]
+        public void PlusAndMinusMoveTheSortByTheNumberBoxStep()
+        {
+            int prova, etapa;
+            Seed(out prova, out etapa);
+            var marco = Sql("insert into marco (descricao) values (@0)", Unique("M"));
+            Sql("insert into m2e values (@0, 3, @1, @2, 20, 1)", prova, etapa, marco);
+            var main = OpenAt(prova, true);
+            var listView3 = Get<ListView>(main, "listView3");
+            Get<NumericUpDown>(main, "numericUpDown1").Value = 3;
+            Until(() => listView3.Items.Count == 1);
+            listView3.Items[0].Selected = true;
+            Click(main, "button1");
+            Assert.Equal(23, Sql("select sort from m2e where marcoid = @0", marco));
+            Settle();
+            listView3.Items[0].Selected = true;
+            Click(main, "button2");
+            Assert.Equal(20, Sql("select sort from m2e where marcoid = @0", marco));
+        }
+
+        [Fact]
+        public void ActivarDesactivarFlipsActivoBothWays()
+        {
+            int prova, etapa;
+            Seed(out prova, out etapa);
+            var marco = Sql("insert into marco (descricao) values (@0)", Unique("M"));
+            Sql("insert into m2e values (@0, 3, @1, @2, 5, 1)", prova, etapa, marco);
+            var main = OpenAt(prova, true);
+            var listView3 = Get<ListView>(main, "listView3");
+            foreach (var expected in new[] { false, true })
+            {
+                Until(() => listView3.Items.Count == 1);
+                Settle();
+                listView3.Items[0].Selected = true;
+                Click(main, "activarDesactivarToolStripMenuItem");
+                Assert.Equal(expected, Sql("select activo from m2e where marcoid = @0", marco));
+            }
+        }
+
+        [Fact]
+        public void AlterarEstadoFlipsBetween2And4()
+        {
+            int prova, etapa;
+            Seed(out prova, out etapa);
+            var veiculo = Sql("insert into veiculo (nome) values (@0)", Unique("V"));
+            var concorrente = Sql("insert into concorrente (nome) values (@0)", Unique("C"));
+            Sql("insert into participante values (@0, 3, @1, @2, 2)", prova, veiculo, concorrente);
+            var main = OpenAt(prova, false);
+            var listView4 = Get<ListView>(main, "listView4");
+            foreach (var expected in new[] { "Inactivo", "Activo" })
+            {
+                Until(() => listView4.Items.Count == 1);
+                Settle();
+                listView4.Items[0].Selected = true;
+                Click(main, "alterarEstadoToolStripMenuItem");
+                Until(() => listView4.Items.Count == 1 && listView4.Items[0].SubItems[1].Text == expected);
+            }
+            Assert.Equal(2, Sql("select estado from participante where provaid = @0", prova));
+        }
+
+        [Fact]
+        public void FindConcorrenteCreatesAMissingCompetitorAndFindsItAfter()
+        {
+            string nome = Unique("C");
+            var db = new DBFactory();
+            int created = db.findConcorrente(nome);
+            Assert.True(created > 0);
+            Assert.Equal(created, db.findConcorrente(nome));
+            Assert.Equal(1L, Sql("select count(*) from concorrente where nome = @0", nome));
+        }
+
+        [Fact]
+        public void DialogsRefuseEmptyText()
+        {
+            var shown = new List<string>();
+            foreach (var dialog in new Form[] { new EtapaForm(), new Prova() })
+            {
+                OnNextDialog(form =>
+                {
+                    Settle();
+                    Click(form, "adicionarToolStripMenuItem");
+                    Get<TextBox>(form, "textBox1").Text = " ";
+                    OnNextDialog(box => Press(box, "OK", shown));
+                    Click(form, "button2");
+                    form.Close();
+                });
+                dialog.ShowDialog();
+            }
+            Assert.Equal(2, shown.FindAll(text => text == "Introduza uma descrição").Count);
+            Assert.Equal(0L, Sql("select count(*) from etapa where trim(nome) = ''"));
+            Assert.Equal(0L, Sql("select count(*) from prova where trim(nome) = ''"));
+        }
+
+        [Fact]
+        public void GerirEtapaAsksForACategoryFirst()
+        {
+            int prova, etapa;
+            Seed(out prova, out etapa);
+            var main = OpenMain();
+            Get<ComboBox>(main, "cbProvas").SelectedValue = prova;
+            Settle();
+            var shown = new List<string>();
+            OnNextDialog(box => Press(box, "OK", shown));
+            Click(main, "btnGerirEtapa");
+            Assert.Contains("Seleccione primeiro uma categoria", shown);
+            Assert.False(Get<ListView>(main, "listView2").Visible);
+        }
+
+        [Fact]
+        public void RemovingAsksAndDeletesOnlyOnYes()
+        {
+            string nome = Unique("Prova");
+            Sql("insert into prova (nome, localizacao, estadoID) values (@0, '', 2)", nome);
+            var shown = new List<string>();
+            var left = new List<object>();
+            OnNextDialog(dialog =>
+            {
+                var list = Get<ListView>(dialog, "listView1");
+                foreach (var answer in new[] { "No", "Yes" })
+                {
+                    Until(() => Item(list, nome) != null);
+                    Item(list, nome).Selected = true;
+                    OnNextDialog(box => Press(box, answer, shown));
+                    Click(dialog, "removerToolStripMenuItem");
+                    left.Add(Sql("select count(*) from prova where nome = @0", nome));
+                }
+                dialog.Close();
+            });
+            new Prova().ShowDialog();
+            Assert.Contains("Confirma operação?", shown);
+            Assert.Equal(new object[] { 1L, 0L }, left);
+        }
+    }
+}
