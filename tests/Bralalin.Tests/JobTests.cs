@@ -134,9 +134,7 @@ namespace BralalinTests
         {
             int prova, etapa;
             Seed(out prova, out etapa);
-            var veiculo = Sql("insert into veiculo (nome) values (@0)", Unique("V"));
-            var concorrente = Sql("insert into concorrente (nome) values (@0)", Unique("C"));
-            Sql("insert into participante (provaid, categoriaid, veiculoid, concorrentid, estado) values (@0, 3, @1, @2, 2)", prova, veiculo, concorrente);
+            SeedEntrant(prova);
             var main = OpenAt(prova, false);
             Assert.Single(Texts(Get<ListView>(main, "listView2")));
             Until(() => Get<ListView>(main, "listView4").Items.Count == 1);
@@ -168,9 +166,8 @@ namespace BralalinTests
         {
             int prova, etapa;
             Seed(out prova, out etapa);
-            var later = Sql("insert into marco (descricao) values ('M10')");
-            var first = Sql("insert into marco (descricao) values ('M5')");
-            Sql("insert into m2e values (@0, 3, @1, @2, 10, 0), (@0, 3, @1, @3, 5, 1)", prova, etapa, later, first);
+            SeedMarco(prova, etapa, "M10", 10, false);
+            SeedMarco(prova, etapa, "M5", 5, true);
             var listView3 = Get<ListView>(OpenAt(prova, true), "listView3");
             Until(() => listView3.Items.Count == 2);
             var rows = listView3.Items.Cast<ListViewItem>().Select(i => string.Join(" ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Take(3).Select(c => c.Text)));
@@ -182,8 +179,7 @@ namespace BralalinTests
         {
             int prova, etapa;
             Seed(out prova, out etapa);
-            var marco = Sql("insert into marco (descricao) values (@0)", Unique("M"));
-            Sql("insert into m2e values (@0, 3, @1, @2, 5, 1)", prova, etapa, marco);
+            SeedMarco(prova, etapa, Unique("M"), 5, true);
             string nome = Unique("M"), novo = Unique("M");
             var main = OpenAt(prova, true);
             var listView3 = Get<ListView>(main, "listView3");

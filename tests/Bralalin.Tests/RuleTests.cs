@@ -18,8 +18,7 @@ namespace BralalinTests
         {
             int prova, etapa;
             Seed(out prova, out etapa);
-            var marco = Sql("insert into marco (descricao) values (@0)", Unique("M"));
-            Sql("insert into m2e values (@0, 3, @1, @2, 20, 1)", prova, etapa, marco);
+            var marco = SeedMarco(prova, etapa, Unique("M"), 20, true);
             var main = OpenAt(prova, true);
             var listView3 = Get<ListView>(main, "listView3");
             Get<NumericUpDown>(main, "numericUpDown1").Value = 3;
@@ -38,8 +37,7 @@ namespace BralalinTests
         {
             int prova, etapa;
             Seed(out prova, out etapa);
-            var marco = Sql("insert into marco (descricao) values (@0)", Unique("M"));
-            Sql("insert into m2e values (@0, 3, @1, @2, 5, 1)", prova, etapa, marco);
+            var marco = SeedMarco(prova, etapa, Unique("M"), 5, true);
             var main = OpenAt(prova, true);
             var listView3 = Get<ListView>(main, "listView3");
             foreach (var expected in new[] { false, true })
@@ -57,9 +55,7 @@ namespace BralalinTests
         {
             int prova, etapa;
             Seed(out prova, out etapa);
-            var veiculo = Sql("insert into veiculo (nome) values (@0)", Unique("V"));
-            var concorrente = Sql("insert into concorrente (nome) values (@0)", Unique("C"));
-            Sql("insert into participante values (@0, 3, @1, @2, 2)", prova, veiculo, concorrente);
+            SeedEntrant(prova);
             var main = OpenAt(prova, false);
             var listView4 = Get<ListView>(main, "listView4");
             foreach (var expected in new[] { "Inactivo", "Activo" })

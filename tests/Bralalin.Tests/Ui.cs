@@ -172,6 +172,26 @@ namespace BralalinTests
         }
 
         /// <summary>
+        /// Seeds a checkpoint linked to the event's stage; returns its id.
+        /// </summary>
+        public static object SeedMarco(int prova, int etapa, string nome, int sort, bool activo)
+        {
+            var marco = Sql("insert into marco (descricao) values (@0)", nome);
+            Sql("insert into m2e values (@0, 3, @1, @2, @3, @4)", prova, etapa, marco, sort, activo);
+            return marco;
+        }
+
+        /// <summary>
+        /// Seeds an active entrant of the event, with a vehicle and a competitor of their own.
+        /// </summary>
+        public static void SeedEntrant(int prova)
+        {
+            var veiculo = Sql("insert into veiculo (nome) values (@0)", Unique("V"));
+            var concorrente = Sql("insert into concorrente (nome) values (@0)", Unique("C"));
+            Sql("insert into participante values (@0, 3, @1, @2, 2)", prova, veiculo, concorrente);
+        }
+
+        /// <summary>
         /// Opens the main window and selects the event, its one category and, when asked, its
         /// one stage.
         /// </summary>
