@@ -662,6 +662,7 @@ namespace Bralalin
                 p.ProvaID = (int)cbProvas.SelectedValue;
                 p.VeiculoID = v.ID;
                 p.ConcorrenteID = v.ConcorrenteID;
+                p.Veiculo = v.Nome;
                 // New participants start as ACTIVO; the status is changed afterwards through
                 // toggleEstado.
                 p.EstadoID = (int)Estado.EstadoID.ACTIVO;
@@ -674,8 +675,8 @@ namespace Bralalin
                 lv.SubItems.Add(p.ConcorrenteID.ToString());
 
                 bool exists = false;
-                // Duplicates are checked against the names in listView3, not listView4.
-                foreach (ListViewItem l in listView3.Items)
+                // A vehicle already listed in listView4 by name is skipped.
+                foreach (ListViewItem l in listView4.Items)
                 {
                     if (l.Text == lv.Text) exists = true;
                 }

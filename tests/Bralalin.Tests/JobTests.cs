@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.Drawing;
 using System.Linq;
@@ -206,9 +207,28 @@ namespace BralalinTests
             var listView4 = Get<ListView>(main, "listView4");
             OnNextDialog(dialog => CreateRenameAndTick(dialog, nome, novo));
             Click(main, "adicionarToolStripMenuItem3");
-            Until(() => Item(listView4, novo) != null);
-            Assert.Equal("Activo", Item(listView4, novo).SubItems[1].Text);
+            // The row is listed at once with estado 2, then reloaded with the estado's name.
+            Until(() => Item(listView4, novo) != null && Item(listView4, novo).SubItems[1].Text == "Activo");
             Assert.Equal(1L, Sql("select count(*) from participante join concorrente on concorrente.id = concorrentid where provaid = @0 and concorrente.nome = @1", prova, novo));
+
+            // Ticking a vehicle that is already entered skips it: no error box, no new row.
+            Settle();
+            var shown = new List<string>();
+            Timer anyBox = null;
+            OnNextDialog(dialog =>
+            {
+                var list = Get<ListView>(dialog, "listView1");
+                Until(() => Item(list, novo) != null);
+                Item(list, novo).Checked = true;
+                anyBox = OnNextDialog(box => Press(box, "OK", shown));
+                Click(dialog, "button1");
+            });
+            Click(main, "adicionarToolStripMenuItem3");
+            Settle();
+            anyBox.Stop();
+            Assert.Empty(shown);
+            Assert.Equal(new List<string> { novo }, Texts(listView4));
+            Assert.Equal(1L, Sql("select count(*) from participante where provaid = @0", prova));
 
             Item(listView4, novo).Selected = true;
             OnNextDialog(box => Press(box, "Yes"));

@@ -62,9 +62,10 @@ namespace BralalinTests
 
         /// <summary>
         /// Answers the next modal form that opens (a dialog or a message box) from inside its
-        /// modal loop, which blocks the caller until the form is closed.
+        /// modal loop, which blocks the caller until the form is closed. Stopping the returned
+        /// timer cancels the wait.
         /// </summary>
-        public static void OnNextDialog(Action<Form> answer)
+        public static System.Windows.Forms.Timer OnNextDialog(Action<Form> answer)
         {
             var before = Application.OpenForms.Cast<Form>().ToList();
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
@@ -77,6 +78,7 @@ namespace BralalinTests
                 answer(form);
             };
             timer.Start();
+            return timer;
         }
 
         /// <summary>
