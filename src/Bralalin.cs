@@ -167,39 +167,45 @@ namespace Bralalin
         private void refreshMarco(int provaID, int categoriaID, int etapaID)
         {
             DBFactory dbF = new DBFactory();
-            this.dicMarc.Clear();
-            // The list is replaced, not cleared. bw_selectEtapaCompleted reads whatever list this
-            // assigns.
-            this.marc = dbF.retrieveMarco(provaID, categoriaID, etapaID);
-            foreach (M2e m2 in this.marc)
-                this.dicMarc.Add(m2.MarcoID, m2);
+            // New lists are built and then assigned, so a refresh running at the same time never
+            // sees them half filled. bw_selectEtapaCompleted reads whatever list this assigns.
+            List<M2e> marc = dbF.retrieveMarco(provaID, categoriaID, etapaID);
+            Dictionary<int, M2e> dicMarc = new Dictionary<int, M2e>();
+            foreach (M2e m2 in marc)
+                dicMarc.Add(m2.MarcoID, m2);
+            this.marc = marc;
+            this.dicMarc = dicMarc;
         }
         private void refreshE2C(int provaID, int categoriaID)
         {
             DBFactory dbF = new DBFactory();
-            this.dicE2c.Clear();
-            this.e2c = dbF.retrieveE2c(provaID, categoriaID);
-            foreach (E2c e in this.e2c)
+            List<E2c> e2c = dbF.retrieveE2c(provaID, categoriaID);
+            Dictionary<int, E2c> dicE2c = new Dictionary<int, E2c>();
+            foreach (E2c e in e2c)
                 dicE2c.Add(e.EtapaID, e);
+            this.e2c = e2c;
+            this.dicE2c = dicE2c;
         }
         private void refreshC2P(int provaID)
         {
             DBFactory dbF = new DBFactory();
-            this.c2p.Clear();
-            this.dic.Clear();
-            this.c2p = dbF.retrieveC2p(provaID);
-            foreach (C2p c in this.c2p)
-                this.dic.Add(c.CategoriaID, c);
+            List<C2p> c2p = dbF.retrieveC2p(provaID);
+            Dictionary<int, C2p> dic = new Dictionary<int, C2p>();
+            foreach (C2p c in c2p)
+                dic.Add(c.CategoriaID, c);
+            this.c2p = c2p;
+            this.dic = dic;
         }
         private void refreshParticipante(int provaID, int categoriaID)
         {
 
             DBFactory dbF = new DBFactory();
-            this.participante.Clear();
-            this.dicPart.Clear();
-            this.participante = dbF.retrieveParticipante(provaID, categoriaID);
-            foreach (Participante p in this.participante)
+            List<Participante> participante = dbF.retrieveParticipante(provaID, categoriaID);
+            Dictionary<int, Participante> dicPart = new Dictionary<int, Participante>();
+            foreach (Participante p in participante)
                 dicPart.Add(p.VeiculoID, p);
+            this.participante = participante;
+            this.dicPart = dicPart;
         }
         #region Queries WorkersDef
         private void bw_selectProva(object sender, DoWorkEventArgs e)
@@ -313,6 +319,9 @@ namespace Bralalin
         #endregion
         private void adicionarToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            // Categories are linked to the selected event, so nothing happens without one.
+            if (cbProvas.SelectedValue == null)
+                return;
             CategoriaForm cf = new CategoriaForm();
             cf.ShowDialog();
             List<Categoria> lcat = cf.save;
@@ -621,9 +630,9 @@ namespace Bralalin
                     // adds after the name and state.
                     int provaID = int.Parse(listView4.SelectedItems[0].SubItems[2].Text.ToString());
                     int categoriaID = int.Parse(listView4.SelectedItems[0].SubItems[3].Text.ToString());
-                    int concorrenteID = int.Parse(listView4.SelectedItems[0].SubItems[4].Text.ToString());
-                    int veiculoID = int.Parse(listView4.SelectedItems[0].SubItems[5].Text.ToString());
-                    dbF.deleteParticipante(provaID, categoriaID, concorrenteID, veiculoID);
+                    int veiculoID = int.Parse(listView4.SelectedItems[0].SubItems[4].Text.ToString());
+                    int concorrenteID = int.Parse(listView4.SelectedItems[0].SubItems[5].Text.ToString());
+                    dbF.deleteParticipante(provaID, categoriaID, veiculoID, concorrenteID);
                 }
             }
             // Runs whether or not a vehicle was removed.
@@ -639,9 +648,9 @@ namespace Bralalin
                 DBFactory dbF = new DBFactory();
                 int provaID = int.Parse(listView4.SelectedItems[0].SubItems[2].Text.ToString());
                 int categoriaID = int.Parse(listView4.SelectedItems[0].SubItems[3].Text.ToString());
-                int concorrenteID = int.Parse(listView4.SelectedItems[0].SubItems[4].Text.ToString());
-                int veiculoID = int.Parse(listView4.SelectedItems[0].SubItems[5].Text.ToString());
-                dbF.toggleEstado(provaID, categoriaID, concorrenteID, veiculoID);
+                int veiculoID = int.Parse(listView4.SelectedItems[0].SubItems[4].Text.ToString());
+                int concorrenteID = int.Parse(listView4.SelectedItems[0].SubItems[5].Text.ToString());
+                dbF.toggleEstado(provaID, categoriaID, veiculoID, concorrenteID);
 
                 this.refreshVeiculosGUI();
             }

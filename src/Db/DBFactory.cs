@@ -172,13 +172,14 @@ namespace Bralalin.Db {
                     command.Parameters.AddWithValue("@provaID", provaID);
                     command.Parameters.AddWithValue("@categoriaID", c.ID);
                     // If an insert throws, the loop stops there. Rows inserted before it stay in
-                    // the table, and the status returned reflects only those earlier rows.
+                    // the table, and false is returned.
                     status &= (command.ExecuteNonQuery() == 1);
                 }
                 connection.Close();
             } catch (Exception ex) {
                 
                 MessageBox.Show(ex.Message);
+                status = false;
             }
             return status;
         }
@@ -245,7 +246,7 @@ namespace Bralalin.Db {
 
         /// <summary>
         /// Inserts one row per stage under the same event and category. As with the category links,
-        /// an empty list returns true and a throw leaves earlier rows inserted.
+        /// an empty list returns true and a throw returns false, leaving earlier rows inserted.
         /// </summary>
         public bool updateE2c(int provaID, int categoriaID, List<Etapa> eta) {
             bool status = true;
@@ -267,6 +268,7 @@ namespace Bralalin.Db {
             } catch (Exception ex) {
                 
                 MessageBox.Show(ex.Message);
+                status = false;
             }
             return status;
         }
@@ -370,6 +372,7 @@ namespace Bralalin.Db {
             } catch (Exception ex) {
                 
                 MessageBox.Show(ex.Message);
+                status = false;
             }
             return status;
         }
@@ -687,7 +690,7 @@ namespace Bralalin.Db {
         /// <summary>
         /// Inserts each entrant with the vehicle, competitor and estado taken from the list item,
         /// under the given event and category. An empty list returns true, and a throw stops the
-        /// loop with earlier rows kept.
+        /// loop with earlier rows kept and returns false.
         /// </summary>
         public bool updateParticipante(int provaID, int categoriaID, List<Participante> eta) {
             bool status = true;
@@ -710,6 +713,7 @@ namespace Bralalin.Db {
             } catch (Exception ex) {
                 
                 MessageBox.Show(ex.Message);
+                status = false;
             }
             return status;
         }

@@ -61,7 +61,6 @@ namespace Bralalin.Forms
         {
             var dB = new DBFactory();
             etapas.Clear();
-            dic.Clear();
             etapas = dB.retrieveEtapas();
         }
 
@@ -72,6 +71,7 @@ namespace Bralalin.Forms
         private void fillListView(List<Etapa> etapas)
         {
             listView1.Items.Clear();
+            dic.Clear();
             save.Clear();
             foreach (var item in etapas)
             {
@@ -127,6 +127,7 @@ namespace Bralalin.Forms
 
         private void adicionarToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            indexToUpdate = -1;
             button2.Visible = true;
             textBox1.Visible = true;
             button1.Visible = false;

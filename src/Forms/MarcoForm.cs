@@ -61,7 +61,6 @@ namespace Bralalin.Forms
         {
             var dB = new DBFactory();
             marcos.Clear();
-            dic.Clear();
             marcos = dB.retrieveMarcos();
         }
 
@@ -72,6 +71,7 @@ namespace Bralalin.Forms
         private void fillListView(List<Marco> marcos)
         {
             listView1.Items.Clear();
+            dic.Clear();
             save.Clear();
             foreach (var item in marcos)
             {
@@ -127,6 +127,7 @@ namespace Bralalin.Forms
 
         private void adicionarToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            indexToUpdate = -1;
             button2.Visible = true;
             textBox1.Visible = true;
             button1.Visible = false;

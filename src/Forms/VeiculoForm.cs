@@ -61,7 +61,6 @@ namespace Bralalin.Forms
         {
             var dB = new DBFactory();
             veiculos.Clear();
-            dic.Clear();
             veiculos = dB.retrieveVeiculos();
         }
 
@@ -72,6 +71,7 @@ namespace Bralalin.Forms
         private void fillListView(List<Veiculo> veiculos)
         {
             listView1.Items.Clear();
+            dic.Clear();
             save.Clear();
             foreach (var item in veiculos)
             {
@@ -131,6 +131,7 @@ namespace Bralalin.Forms
 
         private void adicionarToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            indexToUpdate = -1;
             button2.Visible = true;
             textBox1.Visible = true;
             button1.Visible = false;

@@ -105,6 +105,12 @@ namespace BralalinTests
         {
             var prova = Convert.ToInt32(Sql("insert into prova (nome, localizacao, estadoID) values (@0, '', 2)", Unique("Prova")));
             var main = OpenMain();
+            // With no event selected, Adicionar opens nothing.
+            Get<ComboBox>(main, "cbProvas").SelectedIndex = -1;
+            Settle();
+            var opened = OnNextDialog(dialog => Click(dialog, "button1"));
+            Click(main, "adicionarToolStripMenuItem");
+            opened.Stop();
             Get<ComboBox>(main, "cbProvas").SelectedValue = prova;
             Settle();
             var listView1 = Get<ListView>(main, "listView1");

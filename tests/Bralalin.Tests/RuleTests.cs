@@ -81,6 +81,32 @@ namespace BralalinTests
         }
 
         [Fact]
+        public void LinkInsertsThatFailReturnFalse()
+        {
+            int prova, etapa;
+            Seed(out prova, out etapa);
+            int marco = System.Convert.ToInt32(SeedMarco(prova, etapa, Unique("M"), 5, true));
+            SeedEntrant(prova);
+            var entrant = new Participante
+            {
+                VeiculoID = System.Convert.ToInt32(Sql("select veiculoid from participante where provaid = @0", prova)),
+                ConcorrenteID = System.Convert.ToInt32(Sql("select concorrentid from participante where provaid = @0", prova))
+            };
+            var db = new DBFactory();
+            var shown = new List<string>();
+            foreach (var insertExisting in new System.Func<bool>[] {
+                () => db.updateC2p(prova, new List<Categoria> { new Categoria { ID = 3 } }),
+                () => db.updateE2c(prova, 3, new List<Etapa> { new Etapa { ID = etapa } }),
+                () => db.updateM2e(prova, 3, etapa, new List<M2e> { new M2e { MarcoID = marco } }),
+                () => db.updateParticipante(prova, 3, new List<Participante> { entrant }) })
+            {
+                OnNextDialog(box => Press(box, "OK", shown));
+                Assert.False(insertExisting());
+            }
+            Assert.Equal(4, shown.FindAll(text => text != null && text.StartsWith("Duplicate entry")).Count);
+        }
+
+        [Fact]
         public void DialogsRefuseEmptyText()
         {
             var shown = new List<string>();

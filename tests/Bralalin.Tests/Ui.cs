@@ -112,7 +112,8 @@ namespace BralalinTests
         }
 
         /// <summary>
-        /// In a dialog shaped like VeiculoForm: creates an entry, renames it, ticks it and confirms.
+        /// In a dialog shaped like VeiculoForm: creates an entry, renames it, chooses Editar and then
+        /// Adicionar to add the first name again, and ticks the renamed entry and confirms.
         /// </summary>
         public static void CreateRenameAndTick(Form dialog, string nome, string novo)
         {
@@ -127,6 +128,12 @@ namespace BralalinTests
             textBox1.Text = novo;
             Click(dialog, "button2");
             Until(() => Item(list, novo) != null);
+            Item(list, novo).Selected = true;
+            Click(dialog, "editarToolStripMenuItem");
+            Click(dialog, "adicionarToolStripMenuItem");
+            textBox1.Text = nome;
+            Click(dialog, "button2");
+            Until(() => Item(list, nome) != null);
             Item(list, novo).Checked = true;
             Click(dialog, "button1");
         }
