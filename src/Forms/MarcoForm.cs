@@ -26,7 +26,7 @@ namespace Bralalin.Forms
         /// <summary>
         /// Holds the ID of the checkpoint being renamed; -1 means the text box adds a new one.
         /// </summary>
-        private int indexToUpdate = -1;
+        private int idToUpdate = -1;
         private IContainer components = null;
 
         public MarcoForm()
@@ -87,8 +87,8 @@ namespace Bralalin.Forms
             foreach (ListViewItem item in listView1.CheckedItems)
             {
                 // Recovers the checkpoint through the ID kept in the hidden subitem.
-                var cat = dic[int.Parse(item.SubItems[1].Text)];
-                save.Add(cat);
+                var marco = dic[int.Parse(item.SubItems[1].Text)];
+                save.Add(marco);
             }
             Close();
         }
@@ -96,13 +96,13 @@ namespace Bralalin.Forms
         private void button2_Click(object sender, EventArgs e)
         {
             var dB = new DBFactory();
-            if (indexToUpdate > -1)
+            if (idToUpdate > -1)
             {
                 button2.Visible = false;
                 textBox1.Visible = false;
                 button1.Visible = true;
-                dB.updateMarco(indexToUpdate, textBox1.Text);
-                indexToUpdate = -1;
+                dB.updateMarco(idToUpdate, textBox1.Text);
+                idToUpdate = -1;
 
             }
             else
@@ -127,7 +127,7 @@ namespace Bralalin.Forms
 
         private void adicionarToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            indexToUpdate = -1;
+            idToUpdate = -1;
             button2.Visible = true;
             textBox1.Visible = true;
             button1.Visible = false;
@@ -139,8 +139,7 @@ namespace Bralalin.Forms
 
             if (listView1.SelectedItems.Count > 0)
             {
-                // Stores the checkpoint ID, not the row position.
-                indexToUpdate = int.Parse(listView1.SelectedItems[0].SubItems[1].Text);
+                idToUpdate = int.Parse(listView1.SelectedItems[0].SubItems[1].Text);
                 textBox1.Text = listView1.SelectedItems[0].SubItems[0].Text;
                 button2.Visible = true;
                 textBox1.Visible = true;

@@ -28,7 +28,7 @@ namespace Bralalin.Forms
         /// <summary>
         /// Holds the ID of the event being edited; -1 means the text boxes add a new one.
         /// </summary>
-        private int indexToUpdate = -1;
+        private int idToUpdate = -1;
         private IContainer components = null;
 
         public Prova()
@@ -90,14 +90,14 @@ namespace Bralalin.Forms
                 return;
             }
             var dB = new DBFactory();
-            if (indexToUpdate > -1)
+            if (idToUpdate > -1)
             {
                 // The entry read from the database keeps its estado.
-                var p = dic[indexToUpdate];
+                var p = dic[idToUpdate];
                 p.Nome = textBox1.Text;
                 p.Localizacao = textBox2.Text;
                 dB.updateProva(p);
-                indexToUpdate = -1;
+                idToUpdate = -1;
             }
             else
             {
@@ -115,7 +115,7 @@ namespace Bralalin.Forms
 
         private void adicionarToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            indexToUpdate = -1;
+            idToUpdate = -1;
             button2.Visible = true;
             textBox1.Visible = true;
             textBox2.Visible = true;
@@ -127,8 +127,7 @@ namespace Bralalin.Forms
         {
             if (listView1.SelectedItems.Count > 0)
             {
-                // Stores the event ID, not the row position.
-                indexToUpdate = int.Parse(listView1.SelectedItems[0].SubItems[2].Text);
+                idToUpdate = int.Parse(listView1.SelectedItems[0].SubItems[2].Text);
                 textBox1.Text = listView1.SelectedItems[0].SubItems[0].Text;
                 textBox2.Text = listView1.SelectedItems[0].SubItems[1].Text;
                 button2.Visible = true;

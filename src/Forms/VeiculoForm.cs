@@ -26,7 +26,7 @@ namespace Bralalin.Forms
         /// <summary>
         /// Holds the ID of the vehicle being renamed; -1 means the text box adds a new one.
         /// </summary>
-        private int indexToUpdate = -1;
+        private int idToUpdate = -1;
         private IContainer components = null;
 
         public VeiculoForm()
@@ -34,7 +34,7 @@ namespace Bralalin.Forms
             InitializeComponent();
         }
 
-        private void CategoriaForm_Load(object sender, EventArgs e)
+        private void VeiculoForm_Load(object sender, EventArgs e)
         {
             refreshGrid();
             save.Clear();
@@ -89,10 +89,10 @@ namespace Bralalin.Forms
             foreach (ListViewItem item in listView1.CheckedItems)
             {
                 // Recovers the vehicle through the ID kept in the hidden subitem.
-                var cat = dic[int.Parse(item.SubItems[1].Text)];
+                var veiculo = dic[int.Parse(item.SubItems[1].Text)];
                 // One database lookup per ticked vehicle, matched by name.
-                cat.ConcorrenteID = dB.findConcorrente(cat.Nome);
-                save.Add(cat);
+                veiculo.ConcorrenteID = dB.findConcorrente(veiculo.Nome);
+                save.Add(veiculo);
             }
             Close();
         }
@@ -100,13 +100,13 @@ namespace Bralalin.Forms
         private void button2_Click(object sender, EventArgs e)
         {
             var dB = new DBFactory();
-            if (indexToUpdate > -1)
+            if (idToUpdate > -1)
             {
                 button2.Visible = false;
                 textBox1.Visible = false;
                 button1.Visible = true;
-                dB.updateVeiculo(indexToUpdate, textBox1.Text);
-                indexToUpdate = -1;
+                dB.updateVeiculo(idToUpdate, textBox1.Text);
+                idToUpdate = -1;
 
             }
             else
@@ -131,7 +131,7 @@ namespace Bralalin.Forms
 
         private void adicionarToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            indexToUpdate = -1;
+            idToUpdate = -1;
             button2.Visible = true;
             textBox1.Visible = true;
             button1.Visible = false;
@@ -143,8 +143,7 @@ namespace Bralalin.Forms
 
             if (listView1.SelectedItems.Count > 0)
             {
-                // Stores the vehicle ID, not the row position.
-                indexToUpdate = int.Parse(listView1.SelectedItems[0].SubItems[1].Text);
+                idToUpdate = int.Parse(listView1.SelectedItems[0].SubItems[1].Text);
                 textBox1.Text = listView1.SelectedItems[0].SubItems[0].Text;
                 button2.Visible = true;
                 textBox1.Visible = true;
@@ -244,7 +243,7 @@ namespace Bralalin.Forms
             Controls.Add(button1);
             Name = "VeiculoForm";
             Text = "Veiculos";
-            Load += CategoriaForm_Load;
+            Load += VeiculoForm_Load;
             contextMenuStrip1.ResumeLayout(false);
             ResumeLayout(false);
             PerformLayout();
