@@ -348,13 +348,13 @@ namespace Bralalin.Db {
         /// Inserts each checkpoint with its own Sort and Activo values taken from the list. Sort
         /// values are stored as given and are not renumbered or checked for duplicates.
         /// </summary>
-        public bool updateM2e(int provaID, int categoriaID, int etapaID, List<M2e> eta) {
+        public bool updateM2e(int provaID, int categoriaID, int etapaID, List<M2e> m2es) {
             bool status = true;
             try {
                 MySqlConnection connection = new MySqlConnection(dbHelper.ConnectionString);
                 connection.Open();
 
-                foreach (M2e m in eta) {
+                foreach (M2e m in m2es) {
                     // The placeholder @active is bound under that exact name below, while the
                     // column it fills is activo.
                     string sql = "insert into m2e(provaID, categoriaID, etapaID, marcoID, sort, activo) values (@provaId, @categoriaID, @etapaID, @marcoID, @sort, @active)";
@@ -692,13 +692,13 @@ namespace Bralalin.Db {
         /// under the given event and category. An empty list returns true, and a throw stops the
         /// loop with earlier rows kept and returns false.
         /// </summary>
-        public bool updateParticipante(int provaID, int categoriaID, List<Participante> eta) {
+        public bool updateParticipante(int provaID, int categoriaID, List<Participante> partis) {
             bool status = true;
             try {
                 MySqlConnection connection = new MySqlConnection(dbHelper.ConnectionString);
                 connection.Open();
 
-                foreach (Participante p in eta) {
+                foreach (Participante p in partis) {
                     string sql = "insert into participante(provaID, categoriaID, veiculoID, concorrentID, estado) values (@provaId, @categoriaID, @veiculoID, @concorrenteID, @estado)";
 
                     MySqlCommand command = new MySqlCommand(sql, connection);
