@@ -130,7 +130,7 @@ namespace Bralalin
             bw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bw_selectC2pCompleted);
             Item selItem = (Item)cbCategorias.SelectedItem;
             // When no category is selected, "0" is used; the worker parses it back to an int.
-            string catID = selItem != null ?  selItem.Value.ToString() : "0";
+            string catID = selItem != null ?  selItem.Value : "0";
             bw.RunWorkerAsync(new object[] { cbProvas.SelectedValue != null ? (int)cbProvas.SelectedValue : 0, catID });
 
         }
@@ -143,7 +143,7 @@ namespace Bralalin
             bw.DoWork += new DoWorkEventHandler(bw_selectVeiculo);
             bw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bw_selectVeiculoCompleted);
             Item selItem = (Item)cbCategorias.SelectedItem;
-            string catID = selItem != null ? selItem.Value.ToString() : "0";
+            string catID = selItem != null ? selItem.Value : "0";
             bw.RunWorkerAsync(new object[] { cbProvas.SelectedValue != null ? (int)cbProvas.SelectedValue : 0, catID });
 
         }
@@ -156,9 +156,9 @@ namespace Bralalin
             bw.DoWork += new DoWorkEventHandler(bw_selectEtapa);
             bw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bw_selectEtapaCompleted);
             Item selItem = (Item)cbCategorias.SelectedItem;
-            string catID = selItem != null ? selItem.Value.ToString() : "0";
+            string catID = selItem != null ? selItem.Value : "0";
             selItem = (Item)cbEtapas.SelectedItem;
-            string etaID = selItem != null ? selItem.Value.ToString() : "0";
+            string etaID = selItem != null ? selItem.Value : "0";
             // Arguments are event, category and stage, in that order. bw_selectEtapa reads them by
             // position.
             bw.RunWorkerAsync(new object[] { cbProvas.SelectedValue != null ? (int)cbProvas.SelectedValue : 0, catID, etaID });
@@ -346,7 +346,7 @@ namespace Bralalin
             DBFactory dbF = new DBFactory();
             // Only the categories not already listed by name are sent. An empty list is passed
             // when the dialog returned nothing new.
-            bool anyReturn = dbF.updateC2p((int)this.cbProvas.SelectedValue, lMark);
+            dbF.updateC2p((int)this.cbProvas.SelectedValue, lMark);
             this.refreshC2P((int)cbProvas.SelectedValue);
         }
 
@@ -395,10 +395,6 @@ namespace Bralalin
         {
             if (cbCategorias.SelectedItem != null && cbProvas.SelectedValue!=null)
             {
-                int prov = (int)cbProvas.SelectedValue;
-                int cat = int.Parse(((Item)cbCategorias.SelectedItem).Value);
-                // prov and cat are parsed here but only the refresh calls use the selection;
-                // parsing still throws if the value is not numeric.
                 this.refreshEtapasGUI();
                 this.refreshVeiculosGUI();
             }
@@ -445,7 +441,7 @@ namespace Bralalin
             {
                 ListViewItem lv = new ListViewItem(eee.Nome);
                 lv.SubItems.Add(cbProvas.SelectedValue.ToString());
-                lv.SubItems.Add(((Item)cbCategorias.SelectedItem).Value.ToString());
+                lv.SubItems.Add(((Item)cbCategorias.SelectedItem).Value);
                 lv.SubItems.Add(eee.ID.ToString());
                 bool exists = false;
                 foreach (ListViewItem l in listView2.Items)
@@ -460,8 +456,8 @@ namespace Bralalin
             }
 
             DBFactory dbF = new DBFactory();
-            bool anyReturn = dbF.updateE2c((int)this.cbProvas.SelectedValue,int.Parse(((Item)cbCategorias.SelectedItem).Value.ToString()), lMark);
-            this.refreshE2C((int)this.cbProvas.SelectedValue, int.Parse(((Item)cbCategorias.SelectedItem).Value.ToString()));
+            dbF.updateE2c((int)this.cbProvas.SelectedValue,int.Parse(((Item)cbCategorias.SelectedItem).Value), lMark);
+            this.refreshE2C((int)this.cbProvas.SelectedValue, int.Parse(((Item)cbCategorias.SelectedItem).Value));
         }
 
         private void removerToolStripMenuItem1_Click(object sender, EventArgs e)
@@ -495,10 +491,10 @@ namespace Bralalin
                 DBFactory dbF = new DBFactory();
                 // Indexes 3 to 6 are ProvaID, CategoriaID, EtapaID and MarcoID, in the order
                 // bw_selectEtapaCompleted adds the sub-items.
-                int provaID = int.Parse(listView3.SelectedItems[0].SubItems[3].Text.ToString());
-                int categoriaID = int.Parse(listView3.SelectedItems[0].SubItems[4].Text.ToString());
-                int etapaID = int.Parse(listView3.SelectedItems[0].SubItems[5].Text.ToString());
-                int marcoID = int.Parse(listView3.SelectedItems[0].SubItems[6].Text.ToString());
+                int provaID = int.Parse(listView3.SelectedItems[0].SubItems[3].Text);
+                int categoriaID = int.Parse(listView3.SelectedItems[0].SubItems[4].Text);
+                int etapaID = int.Parse(listView3.SelectedItems[0].SubItems[5].Text);
+                int marcoID = int.Parse(listView3.SelectedItems[0].SubItems[6].Text);
                 dbF.toggleActivar(provaID, categoriaID, etapaID, marcoID);
 
                 this.refreshMarcosGUI();
@@ -510,10 +506,10 @@ namespace Bralalin
             if (listView3.SelectedItems.Count > 0)
             {
                 DBFactory dbF = new DBFactory();
-                int provaID = int.Parse(listView3.SelectedItems[0].SubItems[3].Text.ToString());
-                int categoriaID = int.Parse(listView3.SelectedItems[0].SubItems[4].Text.ToString());
-                int etapaID = int.Parse(listView3.SelectedItems[0].SubItems[5].Text.ToString());
-                int marcoID = int.Parse(listView3.SelectedItems[0].SubItems[6].Text.ToString());
+                int provaID = int.Parse(listView3.SelectedItems[0].SubItems[3].Text);
+                int categoriaID = int.Parse(listView3.SelectedItems[0].SubItems[4].Text);
+                int etapaID = int.Parse(listView3.SelectedItems[0].SubItems[5].Text);
+                int marcoID = int.Parse(listView3.SelectedItems[0].SubItems[6].Text);
                 // The true flag and the step taken from numericUpDown1, which is 5 by default, are
                 // passed to updateSort. button2 passes false with the same step.
                 dbF.updateSort(provaID, categoriaID, etapaID, marcoID,true,(int)numericUpDown1.Value);
@@ -527,10 +523,10 @@ namespace Bralalin
             if (listView3.SelectedItems.Count > 0)
             {
                 DBFactory dbF = new DBFactory();
-                int provaID = int.Parse(listView3.SelectedItems[0].SubItems[3].Text.ToString());
-                int categoriaID = int.Parse(listView3.SelectedItems[0].SubItems[4].Text.ToString());
-                int etapaID = int.Parse(listView3.SelectedItems[0].SubItems[5].Text.ToString());
-                int marcoID = int.Parse(listView3.SelectedItems[0].SubItems[6].Text.ToString());
+                int provaID = int.Parse(listView3.SelectedItems[0].SubItems[3].Text);
+                int categoriaID = int.Parse(listView3.SelectedItems[0].SubItems[4].Text);
+                int etapaID = int.Parse(listView3.SelectedItems[0].SubItems[5].Text);
+                int marcoID = int.Parse(listView3.SelectedItems[0].SubItems[6].Text);
                 dbF.updateSort(provaID, categoriaID, etapaID, marcoID, false, (int)numericUpDown1.Value);
 
                 this.refreshMarcosGUI();
@@ -557,8 +553,8 @@ namespace Bralalin
                 // advances for names that are skipped as duplicates.
                 lv.Sort = ++countRows*5;
                 lv.ProvaID = (int)cbProvas.SelectedValue;
-                lv.CategoriaID = int.Parse(((Item)cbCategorias.SelectedItem).Value.ToString());
-                lv.EtapaID = int.Parse(((Item)cbEtapas.SelectedItem).Value.ToString());
+                lv.CategoriaID = int.Parse(((Item)cbCategorias.SelectedItem).Value);
+                lv.EtapaID = int.Parse(((Item)cbEtapas.SelectedItem).Value);
                 lv.MarcoID = ma.ID;
                 lv.Marco = ma.Nome;
 
@@ -588,10 +584,10 @@ namespace Bralalin
             DBFactory dbF = new DBFactory();
             // Only the checkpoints that passed the duplicate check are sent. If all were
             // duplicates, the list is empty.
-            bool anyReturn = dbF.updateM2e((int)this.cbProvas.SelectedValue, int.Parse(((Item)cbCategorias.SelectedItem).Value.ToString()), int.Parse(((Item)cbEtapas.SelectedItem).Value.ToString()), lMark);
+            dbF.updateM2e((int)this.cbProvas.SelectedValue, int.Parse(((Item)cbCategorias.SelectedItem).Value), int.Parse(((Item)cbEtapas.SelectedItem).Value), lMark);
             // Reloads the field lists synchronously on the UI thread. refreshMarcosGUI then loads
             // them again through a worker.
-            this.refreshMarco((int)this.cbProvas.SelectedValue, int.Parse(((Item)cbCategorias.SelectedItem).Value.ToString()), int.Parse(((Item)cbEtapas.SelectedItem).Value.ToString()));
+            this.refreshMarco((int)this.cbProvas.SelectedValue, int.Parse(((Item)cbCategorias.SelectedItem).Value), int.Parse(((Item)cbEtapas.SelectedItem).Value));
             this.refreshMarcosGUI();
         }
 
@@ -604,10 +600,10 @@ namespace Bralalin
                 if (MessageBox.Show("Confirma operação?", "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == System.Windows.Forms.DialogResult.Yes)
                 {
                     DBFactory dbF = new DBFactory();
-                    int provaID = int.Parse(listView3.SelectedItems[0].SubItems[3].Text.ToString());
-                    int categoriaID = int.Parse(listView3.SelectedItems[0].SubItems[4].Text.ToString());
-                    int etapaID = int.Parse(listView3.SelectedItems[0].SubItems[5].Text.ToString());
-                    int marcoID = int.Parse(listView3.SelectedItems[0].SubItems[6].Text.ToString());
+                    int provaID = int.Parse(listView3.SelectedItems[0].SubItems[3].Text);
+                    int categoriaID = int.Parse(listView3.SelectedItems[0].SubItems[4].Text);
+                    int etapaID = int.Parse(listView3.SelectedItems[0].SubItems[5].Text);
+                    int marcoID = int.Parse(listView3.SelectedItems[0].SubItems[6].Text);
                     dbF.deleteM2e(provaID, categoriaID, etapaID, marcoID);
                 }
             }
@@ -628,10 +624,10 @@ namespace Bralalin
                     DBFactory dbF = new DBFactory();
                     // Indexes 2 to 5 are read from the sub-items that bw_selectVeiculoCompleted
                     // adds after the name and state.
-                    int provaID = int.Parse(listView4.SelectedItems[0].SubItems[2].Text.ToString());
-                    int categoriaID = int.Parse(listView4.SelectedItems[0].SubItems[3].Text.ToString());
-                    int veiculoID = int.Parse(listView4.SelectedItems[0].SubItems[4].Text.ToString());
-                    int concorrenteID = int.Parse(listView4.SelectedItems[0].SubItems[5].Text.ToString());
+                    int provaID = int.Parse(listView4.SelectedItems[0].SubItems[2].Text);
+                    int categoriaID = int.Parse(listView4.SelectedItems[0].SubItems[3].Text);
+                    int veiculoID = int.Parse(listView4.SelectedItems[0].SubItems[4].Text);
+                    int concorrenteID = int.Parse(listView4.SelectedItems[0].SubItems[5].Text);
                     dbF.deleteParticipante(provaID, categoriaID, veiculoID, concorrenteID);
                 }
             }
@@ -646,10 +642,10 @@ namespace Bralalin
             if (listView4.SelectedItems.Count > 0)
             {
                 DBFactory dbF = new DBFactory();
-                int provaID = int.Parse(listView4.SelectedItems[0].SubItems[2].Text.ToString());
-                int categoriaID = int.Parse(listView4.SelectedItems[0].SubItems[3].Text.ToString());
-                int veiculoID = int.Parse(listView4.SelectedItems[0].SubItems[4].Text.ToString());
-                int concorrenteID = int.Parse(listView4.SelectedItems[0].SubItems[5].Text.ToString());
+                int provaID = int.Parse(listView4.SelectedItems[0].SubItems[2].Text);
+                int categoriaID = int.Parse(listView4.SelectedItems[0].SubItems[3].Text);
+                int veiculoID = int.Parse(listView4.SelectedItems[0].SubItems[4].Text);
+                int concorrenteID = int.Parse(listView4.SelectedItems[0].SubItems[5].Text);
                 dbF.toggleEstado(provaID, categoriaID, veiculoID, concorrenteID);
 
                 this.refreshVeiculosGUI();
@@ -667,7 +663,7 @@ namespace Bralalin
             foreach (Veiculo v in veics)
             {
                 Participante p = new Participante();
-                p.CategoriaID = int.Parse(((Item)cbCategorias.SelectedItem).Value.ToString());
+                p.CategoriaID = int.Parse(((Item)cbCategorias.SelectedItem).Value);
                 p.ProvaID = (int)cbProvas.SelectedValue;
                 p.VeiculoID = v.ID;
                 p.ConcorrenteID = v.ConcorrenteID;
@@ -699,8 +695,8 @@ namespace Bralalin
 
             DBFactory dbF = new DBFactory();
             // Only the vehicles that passed the name check are sent.
-            bool anyReturn = dbF.updateParticipante((int)this.cbProvas.SelectedValue, int.Parse(((Item)cbCategorias.SelectedItem).Value.ToString()), lPart);
-            this.refreshParticipante((int)this.cbProvas.SelectedValue, int.Parse(((Item)cbCategorias.SelectedItem).Value.ToString()));
+            dbF.updateParticipante((int)this.cbProvas.SelectedValue, int.Parse(((Item)cbCategorias.SelectedItem).Value), lPart);
+            this.refreshParticipante((int)this.cbProvas.SelectedValue, int.Parse(((Item)cbCategorias.SelectedItem).Value));
             this.refreshVeiculosGUI();
 
         }
