@@ -325,12 +325,12 @@ namespace Bralalin
             CategoriaForm cf = new CategoriaForm();
             cf.ShowDialog();
             List<Categoria> lcat = cf.save;
-            List<Categoria> lMark = new List<Categoria>();
-            foreach (Categoria ma in lcat)
+            List<Categoria> lC2p = new List<Categoria>();
+            foreach (Categoria cat in lcat)
             {
-                ListViewItem lv = new ListViewItem(ma.Nome);
+                ListViewItem lv = new ListViewItem(cat.Nome);
                 lv.SubItems.Add(cbProvas.SelectedValue.ToString());
-                lv.SubItems.Add(ma.ID.ToString());
+                lv.SubItems.Add(cat.ID.ToString());
                 bool exists = false;
                 foreach (ListViewItem l in listView1.Items)
                 {
@@ -339,14 +339,14 @@ namespace Bralalin
                 if (!exists)
                 {
                     listView1.Items.Add(lv);
-                    lMark.Add(ma);
+                    lC2p.Add(cat);
                 }
             }
 
             DBFactory dbF = new DBFactory();
             // Only the categories not already listed by name are sent. An empty list is passed
             // when the dialog returned nothing new.
-            dbF.updateC2p((int)this.cbProvas.SelectedValue, lMark);
+            dbF.updateC2p((int)this.cbProvas.SelectedValue, lC2p);
             this.refreshC2P((int)cbProvas.SelectedValue);
         }
 
@@ -436,7 +436,7 @@ namespace Bralalin
             EtapaForm ef = new EtapaForm();
             ef.ShowDialog();
             List<Etapa> eta = ef.save;
-            List<Etapa> lMark = new List<Etapa>();
+            List<Etapa> lE2c = new List<Etapa>();
             foreach (Etapa eee in eta)
             {
                 ListViewItem lv = new ListViewItem(eee.Nome);
@@ -451,12 +451,12 @@ namespace Bralalin
                 if (!exists)
                 {
                     listView2.Items.Add(lv);
-                    lMark.Add(eee);
+                    lE2c.Add(eee);
                 }
             }
 
             DBFactory dbF = new DBFactory();
-            dbF.updateE2c((int)this.cbProvas.SelectedValue,int.Parse(((Item)cbCategorias.SelectedItem).Value), lMark);
+            dbF.updateE2c((int)this.cbProvas.SelectedValue,int.Parse(((Item)cbCategorias.SelectedItem).Value), lE2c);
             this.refreshE2C((int)this.cbProvas.SelectedValue, int.Parse(((Item)cbCategorias.SelectedItem).Value));
         }
 
@@ -546,37 +546,37 @@ namespace Bralalin
             int countRows = listView3.Items.Count;
             foreach (Marco ma in mark)
             {
-                M2e lv = new M2e();
-                lv.Activo = true;
+                M2e m2 = new M2e();
+                m2.Activo = true;
                 // Positions continue from the rows already listed, in steps of 5. For example,
                 // with 3 rows present, two new checkpoints get 20 and 25. The counter also
                 // advances for names that are skipped as duplicates.
-                lv.Sort = ++countRows*5;
-                lv.ProvaID = (int)cbProvas.SelectedValue;
-                lv.CategoriaID = int.Parse(((Item)cbCategorias.SelectedItem).Value);
-                lv.EtapaID = int.Parse(((Item)cbEtapas.SelectedItem).Value);
-                lv.MarcoID = ma.ID;
-                lv.Marco = ma.Nome;
+                m2.Sort = ++countRows*5;
+                m2.ProvaID = (int)cbProvas.SelectedValue;
+                m2.CategoriaID = int.Parse(((Item)cbCategorias.SelectedItem).Value);
+                m2.EtapaID = int.Parse(((Item)cbEtapas.SelectedItem).Value);
+                m2.MarcoID = ma.ID;
+                m2.Marco = ma.Nome;
 
-                ListViewItem lm = new ListViewItem(lv.Marco);
-                lm.SubItems.Add(lv.Sort.ToString());
-                lm.SubItems.Add(lv.Activo.ToString());
-                lm.SubItems.Add(lv.ProvaID.ToString());
-                lm.SubItems.Add(lv.CategoriaID.ToString());
-                lm.SubItems.Add(lv.EtapaID.ToString());
-                lm.SubItems.Add(lv.MarcoID.ToString());
+                ListViewItem lv = new ListViewItem(m2.Marco);
+                lv.SubItems.Add(m2.Sort.ToString());
+                lv.SubItems.Add(m2.Activo.ToString());
+                lv.SubItems.Add(m2.ProvaID.ToString());
+                lv.SubItems.Add(m2.CategoriaID.ToString());
+                lv.SubItems.Add(m2.EtapaID.ToString());
+                lv.SubItems.Add(m2.MarcoID.ToString());
 
                 bool exists = false;
                 // Duplicates are detected by display name only. A checkpoint with the same name
                 // but a different ID is not added.
                 foreach (ListViewItem l in listView3.Items)
                 {
-                    if (l.Text == lm.Text) exists = true;
+                    if (l.Text == lv.Text) exists = true;
                 }
                 if (!exists)
                 {
-                    listView3.Items.Add(lm);
-                    lMark.Add(lv);
+                    listView3.Items.Add(lv);
+                    lMark.Add(m2);
                 
                 }
             }
