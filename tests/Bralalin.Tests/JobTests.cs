@@ -12,12 +12,12 @@ using static BralalinTests.Ui;
 namespace BralalinTests
 {
     /// <summary>
-    /// One test a job of shared/JOBS.md, through the main window and its dialogs.
+    /// One test per job the program does, through the main window and its dialogs.
     /// </summary>
     public class JobTests : UiTest
     {
         [Fact]
-        public void Job1_StartTurnsTheButtonGreenAndListsTheEvents()
+        public void StartTurnsTheButtonGreenAndListsTheEvents()
         {
             string nome = Unique("Baja");
             Sql("insert into prova (nome, localizacao, estadoID) values (@0, 'Portalegre', 2)", nome);
@@ -27,7 +27,7 @@ namespace BralalinTests
         }
 
         [Fact]
-        public void Job2_ClickingTheButtonChecksTheConnectionAgain()
+        public void ClickingTheButtonChecksTheConnectionAgain()
         {
             var main = OpenMain();
             var btnDB = Get<Button>(main, "btnDB");
@@ -61,7 +61,7 @@ namespace BralalinTests
         }
 
         [Fact]
-        public void Job3_EventsAreAddedAndEditedInTheirDialog()
+        public void EventsAreAddedAndEditedInTheirDialog()
         {
             string nome = Unique("Rally"), novo = Unique("Rally");
             var main = OpenMain();
@@ -88,7 +88,7 @@ namespace BralalinTests
         }
 
         [Fact]
-        public void Job4_SelectingAnEventListsItsCategories()
+        public void SelectingAnEventListsItsCategories()
         {
             var prova = Convert.ToInt32(Sql("insert into prova (nome, localizacao, estadoID) values (@0, '', 2)", Unique("Prova")));
             Sql("insert into c2p (provaid, categoriaid) values (@0, 3), (@0, 1)", prova);
@@ -101,7 +101,7 @@ namespace BralalinTests
         }
 
         [Fact]
-        public void Job5_CategoriesAreLinkedAndUnlinked()
+        public void CategoriesAreLinkedAndUnlinked()
         {
             var prova = Convert.ToInt32(Sql("insert into prova (nome, localizacao, estadoID) values (@0, '', 2)", Unique("Prova")));
             var main = OpenMain();
@@ -137,7 +137,7 @@ namespace BralalinTests
         }
 
         [Fact]
-        public void Job6_SelectingACategoryListsItsStagesAndEntrants()
+        public void SelectingACategoryListsItsStagesAndEntrants()
         {
             int prova, etapa;
             Seed(out prova, out etapa);
@@ -148,7 +148,7 @@ namespace BralalinTests
         }
 
         [Fact]
-        public void Job7_StagesAreCreatedLinkedAndUnlinked()
+        public void StagesAreCreatedLinkedAndUnlinked()
         {
             int prova, etapa;
             Seed(out prova, out etapa);
@@ -169,7 +169,7 @@ namespace BralalinTests
         }
 
         [Fact]
-        public void Job8_SelectingAStageListsItsCheckpointsInSortOrder()
+        public void SelectingAStageListsItsCheckpointsInSortOrder()
         {
             int prova, etapa;
             Seed(out prova, out etapa);
@@ -182,7 +182,7 @@ namespace BralalinTests
         }
 
         [Fact]
-        public void Job9_CheckpointsAreCreatedLinkedAfterTheLastSortAndUnlinked()
+        public void CheckpointsAreCreatedLinkedAfterTheLastSortAndUnlinked()
         {
             int prova, etapa;
             Seed(out prova, out etapa);
@@ -204,7 +204,7 @@ namespace BralalinTests
         }
 
         [Fact]
-        public void Job10_EntrantsAreEnteredActiveWithTheirCompetitorAndRemoved()
+        public void EntrantsAreEnteredActiveWithTheirCompetitorAndRemoved()
         {
             int prova, etapa;
             Seed(out prova, out etapa);
